@@ -26,7 +26,7 @@ public class ButtonsRaycasting : MonoBehaviour
     /// Static, so the count survives the scene loads done by Restart.
     /// </summary>
     public static int Counter = 0;
-    private void OnAwake()
+    private void Awake()
     {
         Time.timeScale = 0;
         Debug.Log(Time.timeScale);
@@ -75,7 +75,7 @@ public void clickss()
 
     public void Restart()
     {
-        // Each restart advances the cycle 0 → 1 → 2 → 0, so the fourth restart returns to 0.
+        // Each restart advances the cycle 0 → 1 → 2 → 0, so the third restart returns to 0.
         if (Counter == 0)
         { Counter = 1; }
         else if (Counter == 1)

@@ -39,12 +39,13 @@ public class GAMEStates : MonoBehaviour {
             isfinish();
         }
         // counter1 counts frames from 1; panels appear when it reaches 50, about 0.8 s at 60 fps.
+        // It then stays at -1, which neither counts on nor reopens the guards.
         if (counter1 > 0)
         {
             counter1++;
             if (counter1 == 50)
             {
-                counter1 = 0;
+                counter1 = -1;
                 ispauseActive = true;
                 if (isfail)
                 {
