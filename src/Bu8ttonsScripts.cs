@@ -35,7 +35,7 @@ public class Bu8ttonsScripts : MonoBehaviour
 	public void clickss()
 	{
 		// PlayOneShot lets rapid clicks overlap instead of cutting off the previous sound.
-		typeSound2.gameObject.GetComponent<AudioSource>().PlayOneShot(typeClip1);
+		typeSound2.GetComponent<AudioSource>().PlayOneShot(typeClip1);
 	}
 	public void isaccelromter()
 	{

@@ -52,7 +52,7 @@ public class ButtonsRaycasting : MonoBehaviour
 public void clickss()
 	{
 
-		typeSound2.gameObject.GetComponent<AudioSource>().PlayOneShot(typeClip1);
+		typeSound2.GetComponent<AudioSource>().PlayOneShot(typeClip1);
 	}
     void Update()
     {
@@ -113,26 +113,26 @@ public void clickss()
 
         // Five scaled seconds, so a pause that zeroes timeScale also holds this back.
         yield return new WaitForSeconds(5);
-        gameObject.GetComponent<timerscriptt>().enabled = true;
+        GetComponent<timerscriptt>().enabled = true;
     }
 
     public void startlvl3()
     {
-        gameObject.GetComponent<timerscriptt>().enabled = true;
+        GetComponent<timerscriptt>().enabled = true;
     }
     public void startlvl4()
     {
-        gameObject.GetComponent<timerscriptt>().enabled = true;
+        GetComponent<timerscriptt>().enabled = true;
     }
 
     public void startlvl5()
     {
-        gameObject.GetComponent<timerscriptt>().enabled = true;
+        GetComponent<timerscriptt>().enabled = true;
     }
 
     public void startlvl6()
     {
-        gameObject.GetComponent<timerscriptt>().enabled = true;
+        GetComponent<timerscriptt>().enabled = true;
     }
     public void PoliceSaieranoff()
     {

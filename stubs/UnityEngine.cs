@@ -12,7 +12,6 @@ namespace UnityEngine
         public static List<GameObject> scene = new List<GameObject>();
         public List<Component> components = new List<Component>();
         public bool activeSelf = true;
-        public GameObject gameObject => this;
         public GameObject() { scene.Add(this); }
         public void SetActive(bool value) { activeSelf = value; }
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
