@@ -17,10 +17,10 @@ public class GAMEStates : MonoBehaviour {
     private int counter1;
     public int b=0;
    private int  a= 0;
-    private int aa;
+    private int car;
     void Start() {
 		 
-		aa = PlayerPrefs.GetInt("car");
+		car = PlayerPrefs.GetInt("car");
 		
 		b=0;
     }
@@ -58,9 +58,9 @@ public class GAMEStates : MonoBehaviour {
             }
         }
     }
-    public void ispause(bool a)
+    public void ispause(bool paused)
     {
-        if (a)
+        if (paused)
         {
             pause.SetActive(true);
             ispauseActive = true;
